@@ -1,0 +1,12 @@
+using ExitGames.Client.Photon;
+
+namespace ExitGames.Client.GUI 
+{
+  public enum GizmoType
+  {
+	WireSphere, 
+	Sphere, 
+	WireCube, 
+	Cube
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+using ExitGames.Client.GUI;
+
+namespace ExitGames.Client.Photon
+{
+	[Flags]
+	public enum PropertyTypeFlag : byte
+	{
+		None = 0, 
+		Game = 1, 
+		Actor = 2, 
+		GameAndActor = Game | Actor
+	}
+}

@@ -1,0 +1,4 @@
+internal enum JoinType
+{
+	CreateGame, JoinGame, JoinRandomGame, JoinOrCreateOnDemand
+}

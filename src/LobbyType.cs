@@ -1,0 +1,5 @@
+public enum LobbyType : byte
+{
+	Default = 0,
+	SqlLobby = 2
+}

@@ -1,0 +1,6 @@
+public enum eGUIMove
+{
+	Self,
+	Children,
+	SelfAndChildren,
+}
