@@ -50,6 +50,14 @@ public class SendUserInfoScriptGamePlay : MonoBehaviour
 	void Start () 
 	{
 		Debug.Log ("Start Call Finished");
+		photonV = GetComponent<PhotonView> ();
+		fbUserId = PhotonNetwork.playerName;
+		fbUserFirstName = PhotonNetwork.playerName;
+		pictureBytes = new byte[0];
+		int id = PhotonNetwork.player.ID;
+		photonV.RPC ("UpdateOnTableID", PhotonTargets.AllBuffered, id);
+		photonV.RPC ("SetUserInfo", PhotonTargets.AllBuffered, pictureBytes, fbUserFirstName, id);
+		photonV.RPC ("SetUserIDForServer", PhotonTargets.AllBuffered, fbUserId, id - 1);
 	}
 	
 	[RPC]
