@@ -1,6 +1,6 @@
 // Stand-in for Photon Unity Networking (PUN) and Photon's cloud game server, which can't be had here:
 // rooms kept in this process, one connection per device (a PhotonHandler kept across levels) whose incoming
-// messages wait in a queue, one handled per frame. Only the members the game's scripts call.
+// messages wait in a queue for the device's next frame, as over a network. Only the members the game's scripts call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,9 +101,12 @@ public class PhotonHandler : UnityEngine.MonoBehaviour
 	internal Room room;
 	internal PhotonPlayer player = new PhotonPlayer ();
 
+	/// <summary>
+	/// Handles what arrived before this frame; after a message that loads a level the rest wait for the new level.
+	/// </summary>
 	void Update ()
 	{
-		if (incoming.Count > 0)
+		for (int n = incoming.Count; n > 0 && incoming.Count > 0 && Device.Current.pendingLevel < 0; n--)
 			incoming.Dequeue () ();
 	}
 
