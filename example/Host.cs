@@ -205,7 +205,9 @@ public class Host
 		for (int k = 1; k <= 13; k++) {
 			var card = Make<Image> (k.ToString ());
 			card.sprite = back;
-			card.gameObject.AddComponent<Button> ().onClick.AddListener (() => g.CardSelectedForDrawn (card.gameObject));
+			var button = card.gameObject.AddComponent<Button> ();
+			button.interactable = false;
+			button.onClick.AddListener (() => g.CardSelectedForDrawn (card.gameObject));
 			g.playerVisualCards.Add (card);
 		}
 		for (int i = 0; i < 9; i++) {

@@ -434,9 +434,15 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// <summary>
 	/// Update this instance.
 	/// It shows bid timer that visually decreases which triggers the BidPopUp
-	/// with random bid number
+	/// with random bid number. Once every player has bid, the master client starts play.
 	/// </summary>
 	void Update () {
+		if (allowStart && !gameInitialized) {
+			allowStart = false;
+			if (PhotonNetwork.isMasterClient) {
+				CheckWhoseTurn ();
+			}
+		}
 		if (startBidTime && !allowEndBid) {
 			float counter = (Time.time - startBidTimer) *0.0166f;
 			timerBid.GetComponent<Image> ().fillAmount = counter;
@@ -540,6 +546,7 @@ public class MainGameLogic : Photon.MonoBehaviour {
 		}
 		print ("All playerHands are 0");
 		turnToDraw = 0;
+		firstTurnNumber = 0;
 		turnToDrawTotal = 0;
 		turnToGetCard = 0;
 		firstDraw = true;
@@ -1057,7 +1064,7 @@ public class MainGameLogic : Photon.MonoBehaviour {
 			playerhandsUI.text = playerHands [biggestInt].ToString ();
 		}
 		GameObject g = playerObject[hs.onTableID[biggestInt] -1];
-		string s = g.transform.FindChild ("Name").gameObject.GetComponent<Text> ().text;
+		string s = g.transform.FindChild ("Text").gameObject.GetComponent<Text> ().text;
 		gameStatus.text = s + " has won this Hand!";
 		turnToDraw = biggestInt - 1;
 		firstTurnNumber = biggestInt;
