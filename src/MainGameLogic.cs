@@ -466,6 +466,14 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Called by PUN when a player leaves the room: from now on the master client draws his cards.
+	/// </summary>
+	void OnPhotonPlayerDisconnected (PhotonPlayer player) {
+		print ("OnPhotonPlayerDisconnected (ID = " + player.ID + ")");
+		leaveRunningGame [player.ID - 1] = true;
+	}
+
+	/// <summary>
 	/// Cards the selected for drawn random - calls recursevely till get proper
 	/// card to draw is selected
 	/// </summary>
@@ -588,9 +596,10 @@ public class MainGameLogic : Photon.MonoBehaviour {
 		for (int a = 0; a < 9; a++) {
 			for (int b = 0; b < 13; b++) {
 				playerCardsArray [a,b] = 0;
+				cardsDrawn [a,b] = false;
 			}
 		}
-		print ("playerCardsArray 2d int array is set to 0");
+		print ("playerCardsArray 2d int array and cardsDrawn are cleared");
 		playerCardGot.Clear ();
 		print ("playerCardGot list is cleared");
 		yield return new WaitForSeconds (0.3f);
@@ -611,11 +620,9 @@ public class MainGameLogic : Photon.MonoBehaviour {
 
 						}
 					}
-				} else if (PhotonNetwork.isMasterClient) {
+				} else if (PhotonNetwork.isMasterClient && turnToGetCard == b) {
 
 					UnityEngine.Debug.Log ("Dont worry, I m here for you!");
-					playerCardsArray [b, playerVisualCardsIndex [b]] = gotRandom [a];
-					playerVisualCardsIndex [b]++;
 					photonView.RPC ("AssignPlayerCardsArray", PhotonTargets.All, a, b);
 					break;
 				}
@@ -756,9 +763,9 @@ public class MainGameLogic : Photon.MonoBehaviour {
 
 					UnityEngine.Debug.Log ("AI drawing player left!");
 					photonView.RPC ("SetDrawSprite", PhotonTargets.All, turnToDraw, playerCardsArray [turnToDraw, cardSelectedInRound]);
-					photonView.RPC ("ChangeTurn", PhotonTargets.All);
 					UnityEngine.Debug.Log ("TurnToDraw : " + (turnToDraw + 1) + "cardSelectedInRound : " + cardSelectedInRound);
-					photonView.RPC ("UpdateGotCards", PhotonTargets.All, playerCardsArray [turnToDraw + 1, cardSelectedInRound]);
+					photonView.RPC ("UpdateGotCards", PhotonTargets.All, playerCardsArray [turnToDraw, cardSelectedInRound]);
+					photonView.RPC ("ChangeTurn", PhotonTargets.All);
 				} else {
 					UnityEngine.Debug.Log ("Card not available!");
 					AIDraw ();
@@ -780,7 +787,6 @@ public class MainGameLogic : Photon.MonoBehaviour {
 			drawButton.interactable = false;
 			playerVisualCards[cardSelectedInRound].color = Color.yellow;
 			photonView.RPC ("SetDrawSprite", PhotonTargets.All, (customTableID - 1), playerCardGot [cardSelectedInRound]);
-			photonView.RPC ("ChangeTurn", PhotonTargets.All);
 			if (playingCard [playerCardGot [cardSelectedInRound]].currentSuit == Suit.Spade) {
 				if (gotSpades != 0) {
 					gotSpades--;
@@ -801,6 +807,7 @@ public class MainGameLogic : Photon.MonoBehaviour {
 			photonView.RPC ("UpdateGotCards", PhotonTargets.All, playerCardGot [cardSelectedInRound]);
 			startDrawTime = false;
 			allowEndDraw = false;
+			photonView.RPC ("ChangeTurn", PhotonTargets.All);
 		} else {
 			gameStatus.text = "Please select : " + currentHandSuit.ToString ();
 		}
@@ -818,7 +825,6 @@ public class MainGameLogic : Photon.MonoBehaviour {
 			playerVisualCards[cardSelectedInRound].color = Color.yellow;
 			drawButton.interactable = false;
 			photonView.RPC ("SetDrawSprite", PhotonTargets.All, (customTableID - 1), playerCardGot [cardSelectedInRound]);
-			photonView.RPC ("ChangeTurn", PhotonTargets.All);
 			if (playingCard [playerCardGot [cardSelectedInRound]].currentSuit == Suit.Spade) {
 				if (gotSpades != 0) {
 					gotSpades--;
@@ -837,6 +843,7 @@ public class MainGameLogic : Photon.MonoBehaviour {
 				}
 			}
 			photonView.RPC ("UpdateGotCards", PhotonTargets.All, playerCardGot [cardSelectedInRound]);
+			photonView.RPC ("ChangeTurn", PhotonTargets.All);
 			return true;
 		} else {
 			gameStatus.text = "Please select : " + currentHandSuit.ToString ();
@@ -892,20 +899,11 @@ public class MainGameLogic : Photon.MonoBehaviour {
 		}
 		UnityEngine.Debug.Log ("My suit : " + playingCard [playerCardsArray [turn, card]].currentSuit.ToString ());
 		UnityEngine.Debug.Log ("Current Hand Suit : " + currentHandSuit.ToString ());
-		bool drawingOtherThanSirsuit = false;
+		bool drawingOtherThanSirsuit = true;
 		 
-		if (currentHandSuit == Suit.Spade) {
-			if (gotSpades == 0)
-				drawingOtherThanSirsuit = true;
-		} else if (currentHandSuit == Suit.Diamond) {
-			if (gotDiamonds == 0)
-				drawingOtherThanSirsuit = true;
-		} else if (currentHandSuit == Suit.Heart) {
-			if (gotHearts == 0)
-				drawingOtherThanSirsuit = true;
-		} else if (currentHandSuit == Suit.Club) {
-			if (gotClubs == 0)
-				drawingOtherThanSirsuit = true;
+		for (int b = 0; b < 13; b++) {
+			if (!cardsDrawn [turn, b] && playingCard [playerCardsArray [turn, b]].currentSuit == currentHandSuit)
+				drawingOtherThanSirsuit = false;
 		}
 		if (drawingOtherThanSirsuit) {
 			UnityEngine.Debug.Log ("You dont have : " + currentHandSuit.ToString ());
@@ -925,23 +923,27 @@ public class MainGameLogic : Photon.MonoBehaviour {
 			Debug.LogWarning ("UpdateGotCards: card index out of range (" + remoteSuitInt + ")");
 			return;
 		}
-		cardsDrawn [turnToDraw + 1, cardSelectedInRound] = true;
-		UnityEngine.Debug.Log ("cardsDrawn["+(turnToDraw+1).ToString()+","+ cardSelectedInRound.ToString()+"] = true");
+		for (int b = 0; b < 13; b++) {
+			if (playerCardsArray [turnToDraw, b] == remoteSuitInt) {
+				cardsDrawn [turnToDraw, b] = true;
+				UnityEngine.Debug.Log ("cardsDrawn["+turnToDraw.ToString()+","+ b.ToString()+"] = true");
+			}
+		}
 		if (playingCard [remoteSuitInt].currentSuit == Suit.Spade) {
-			if (remoteGotSpades [turnToDraw+1] != 0) {
-				remoteGotSpades [turnToDraw+1]--;
+			if (remoteGotSpades [turnToDraw] != 0) {
+				remoteGotSpades [turnToDraw]--;
 			}
 		} else if (playingCard [remoteSuitInt].currentSuit == Suit.Diamond) {
-			if (remoteGotDiamonds [turnToDraw+1] != 0) {
-				remoteGotDiamonds [turnToDraw+1]--;
+			if (remoteGotDiamonds [turnToDraw] != 0) {
+				remoteGotDiamonds [turnToDraw]--;
 			}
 		} else if (playingCard [remoteSuitInt].currentSuit == Suit.Heart) {
-			if (remoteGotHearts [turnToDraw+1] != 0) {
-				remoteGotHearts [turnToDraw+1]--;
+			if (remoteGotHearts [turnToDraw] != 0) {
+				remoteGotHearts [turnToDraw]--;
 			}
 		} else if (playingCard [remoteSuitInt].currentSuit == Suit.Club) {
-			if (remoteGotClubs [turnToDraw+1] != 0) {
-				remoteGotClubs [turnToDraw+1]--;
+			if (remoteGotClubs [turnToDraw] != 0) {
+				remoteGotClubs [turnToDraw]--;
 			}
 		}
 	}

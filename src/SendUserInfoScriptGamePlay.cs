@@ -116,6 +116,14 @@ public class SendUserInfoScriptGamePlay : MonoBehaviour
 		Debug.Log ("FB User Added : "+id);
 	}
 
+	/// <summary>
+	/// Called by PUN when a player leaves the room: his id is dropped.
+	/// </summary>
+	void OnPhotonPlayerDisconnected (PhotonPlayer player)
+	{
+		RemoveUserIDForServer (player.ID - 1);
+	}
+
 	[RPC]
 	public void RemoveUserIDForServer(int id)
 	{

@@ -64,12 +64,13 @@ public class TableTests
 	}
 
 	/// <summary>
-	/// The device whose turn it is, once there is one.
+	/// The device whose turn it is, once there is one and the others have seen it (a player is slower than the network).
 	/// </summary>
 	internal static int Turn (Host host, int players = 2)
 	{
 		int turn = 0;
 		Until (host, () => (turn = Enumerable.Range (1, players).FirstOrDefault (n => host.Show (n).Contains ("Its your turn"))) != 0);
+		host.Wait (0.3);
 		return turn;
 	}
 
