@@ -473,14 +473,8 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect (float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 
@@ -503,13 +497,14 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A picture; the stand-in renders none, so only its name is kept.
+	/// </summary>
 	public class Sprite : Object
 	{
-		public Texture2D texture;
-
 		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture };
+			return new Sprite ();
 		}
 	}
 
