@@ -672,9 +672,10 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// <param name="s">S.</param>
 	public void BidPopUp(string s){
 		print ("BidPopUp(a = "+s+")");
-		currentBidNumber = Int32.Parse (s);
+		if (!Int32.TryParse (s, out currentBidNumber))
+			return;
 		currentBidNumberUI.text = s;
-		photonView.RPC ("AddBidNumber", PhotonTargets.All, s);
+		photonView.RPC ("AddBidNumber", PhotonTargets.All, s, customTableID);
 		bidObject.SetActive (false);
 		gameStatus.text = "Waiting for other player bids...";
 		this.startBidTime = false;
@@ -685,9 +686,10 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// Adds the bid number.
 	/// </summary>
 	/// <param name="bidNum">Bid number.</param>
-	[RPC] public void AddBidNumber(string bidNum){
-		print ("[RPC] AddBidNumber(bidNum = "+bidNum+")");
-		bidNumber [customTableID-1] = Int32.Parse (bidNum);
+	/// <param name="tableID">Table ID of the bidder.</param>
+	[RPC] public void AddBidNumber(string bidNum, int tableID){
+		print ("[RPC] AddBidNumber(bidNum = "+bidNum+", tableID = "+tableID+")");
+		bidNumber [tableID-1] = Int32.Parse (bidNum);
 		totalBids++;
 		int total = PhotonNetwork.playerList.Length;
 		if (totalBids == total) {

@@ -93,13 +93,13 @@ public class SendUserInfoScriptGamePlay : MonoBehaviour
 		{
 			int getDiff = tableID - hs.playerID;
 			
-			if(getDiff > 0)
+			if(getDiff >= 0)
 			{
 				hs.onTableID[tableID - 1] = getDiff + 1;
 			}
 			else
 			{
-				hs.onTableID[tableID - 1] = 1 - getDiff;
+				hs.onTableID[tableID - 1] = hs.onTableID.Length + 1 + getDiff;
 			}
 			Debug.Log ("onTableID["+(tableID - 1)+"] = "+hs.onTableID[tableID-1]);
 		}

@@ -33,6 +33,7 @@ public class TableJoinScript : MonoBehaviour
 	{
 		if(joinRoom > PhotonNetwork.countOfRooms)
 		{
+			joinRoom += 1;
 			RoomOptions ro = new RoomOptions() { isVisible = false, maxPlayers = 9, isOpen = true };
 			PhotonNetwork.CreateRoom("Room"+joinRoom, ro, null);
 		}

@@ -55,12 +55,13 @@ public class LobbyTests
 	[Fact]
 	public void EachDeviceSitsItselfFirstAndKnowsEveryPlayersID ()
 	{
-		var host = Seated ("Ann", "Bob");
-		Assert.Contains ("seats: Player1=Ann Player2=Bob\n", host.Show (1));
-		Assert.Contains ("seats: Player1=Bob Player2=Ann\n", host.Show (2));
-		for (int n = 1; n <= 2; n++) {
+		var host = Seated ("Ann", "Bob", "Cid");
+		Assert.Contains ("seats: Player1=Ann Player2=Bob Player3=Cid\n", host.Show (1));
+		Assert.Contains ("seats: Player1=Bob Player2=Cid Player9=Ann\n", host.Show (2));
+		Assert.Contains ("seats: Player1=Cid Player8=Ann Player9=Bob\n", host.Show (3));
+		for (int n = 1; n <= 3; n++) {
 			host.Use (n);
-			Assert.Equal (new [] { "Ann", "Bob" }, AllLoggedInUsers.fbUserID.Take (2));
+			Assert.Equal (new [] { "Ann", "Bob", "Cid" }, AllLoggedInUsers.fbUserID.Take (3));
 		}
 	}
 

@@ -114,7 +114,7 @@ public class TableTests
 		Assert.Contains ("status: Game Starts, Its your turn |", host.Show (1));
 		Assert.Contains ("seats: Player1=Ann* Player2=Bob\n", host.Show (1));
 		Assert.Contains ("status: Game Starts, Wait for your turn |", host.Show (2));
-		Assert.Contains ("seats: Player1=Bob Player2=Ann*\n", host.Show (2));
+		Assert.Contains ("seats: Player1=Bob Player9=Ann*\n", host.Show (2));
 	}
 
 	[Fact]
