@@ -638,18 +638,18 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// <summary>
 	/// Assigns the player cards array.
 	/// </summary>
-	/// <param name="i1">I1.</param>
-	/// <param name="j1">J1.</param>
-	[RPC] public void AssignPlayerCardsArray(int i1, int j1){
-		print ("[RPC] AssignPlayerCardsArray(i1 = "+i1+", j1 = "+ j1+")");
-		if (i1 < 0 || i1 >= gotRandom.Count || j1 < 0 || j1 >= playerCardsArray.GetLength (0)
-			|| j1 >= playerVisualCardsIndex.Length || playerVisualCardsIndex [j1] < 0
-			|| playerVisualCardsIndex [j1] >= playerCardsArray.GetLength (1)) {
-			Debug.LogWarning ("AssignPlayerCardsArray: index out of range (i1 = " + i1 + ", j1 = " + j1 + ")");
+	/// <param name="cardIndex">Index of the card in gotRandom.</param>
+	/// <param name="playerIndex">Player ID - 1 of the player who gets it.</param>
+	[RPC] public void AssignPlayerCardsArray(int cardIndex, int playerIndex){
+		print ("[RPC] AssignPlayerCardsArray(cardIndex = "+cardIndex+", playerIndex = "+ playerIndex+")");
+		if (cardIndex < 0 || cardIndex >= gotRandom.Count || playerIndex < 0 || playerIndex >= playerCardsArray.GetLength (0)
+			|| playerIndex >= playerVisualCardsIndex.Length || playerVisualCardsIndex [playerIndex] < 0
+			|| playerVisualCardsIndex [playerIndex] >= playerCardsArray.GetLength (1)) {
+			Debug.LogWarning ("AssignPlayerCardsArray: index out of range (cardIndex = " + cardIndex + ", playerIndex = " + playerIndex + ")");
 			return;
 		}
-		playerCardsArray [j1, playerVisualCardsIndex [j1]] = gotRandom [i1];
-		playerVisualCardsIndex [j1]++;
+		playerCardsArray [playerIndex, playerVisualCardsIndex [playerIndex]] = gotRandom [cardIndex];
+		playerVisualCardsIndex [playerIndex]++;
 	}
 
 	/// <summary>
@@ -918,32 +918,32 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// <summary>
 	/// Updates the got cards.
 	/// </summary>
-	/// <param name="remoteSuitInt">Remote suit int.</param>
-	[RPC] public void UpdateGotCards(int remoteSuitInt){
-		print ("UpdateGotCards (remoteSuitInt = "+remoteSuitInt+")");
-		if (remoteSuitInt < 0 || remoteSuitInt >= playingCard.Length) {
-			Debug.LogWarning ("UpdateGotCards: card index out of range (" + remoteSuitInt + ")");
+	/// <param name="cardInt">Card int of the drawn card.</param>
+	[RPC] public void UpdateGotCards(int cardInt){
+		print ("UpdateGotCards (cardInt = "+cardInt+")");
+		if (cardInt < 0 || cardInt >= playingCard.Length) {
+			Debug.LogWarning ("UpdateGotCards: card index out of range (" + cardInt + ")");
 			return;
 		}
 		for (int b = 0; b < 13; b++) {
-			if (playerCardsArray [turnToDraw, b] == remoteSuitInt) {
+			if (playerCardsArray [turnToDraw, b] == cardInt) {
 				cardsDrawn [turnToDraw, b] = true;
 				UnityEngine.Debug.Log ("cardsDrawn["+turnToDraw.ToString()+","+ b.ToString()+"] = true");
 			}
 		}
-		if (playingCard [remoteSuitInt].currentSuit == Suit.Spade) {
+		if (playingCard [cardInt].currentSuit == Suit.Spade) {
 			if (remoteGotSpades [turnToDraw] != 0) {
 				remoteGotSpades [turnToDraw]--;
 			}
-		} else if (playingCard [remoteSuitInt].currentSuit == Suit.Diamond) {
+		} else if (playingCard [cardInt].currentSuit == Suit.Diamond) {
 			if (remoteGotDiamonds [turnToDraw] != 0) {
 				remoteGotDiamonds [turnToDraw]--;
 			}
-		} else if (playingCard [remoteSuitInt].currentSuit == Suit.Heart) {
+		} else if (playingCard [cardInt].currentSuit == Suit.Heart) {
 			if (remoteGotHearts [turnToDraw] != 0) {
 				remoteGotHearts [turnToDraw]--;
 			}
-		} else if (playingCard [remoteSuitInt].currentSuit == Suit.Club) {
+		} else if (playingCard [cardInt].currentSuit == Suit.Club) {
 			if (remoteGotClubs [turnToDraw] != 0) {
 				remoteGotClubs [turnToDraw]--;
 			}
