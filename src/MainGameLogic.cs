@@ -393,12 +393,12 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// <summary>
 	/// Shuffles the given list of card indices in place.
 	/// </summary>
-	public void Shuffle(List<int> deck){
-		for (int i = deck.Count - 1; i > 0; i--){
-			int r = this.r.Next(i + 1);
-			int tmp = deck[i];
-			deck[i] = deck[r];
-			deck[r] = tmp;
+	public void Shuffle(List<int> cards){
+		for (int i = cards.Count - 1; i > 0; i--){
+			int j = r.Next(i + 1);
+			int tmp = cards[i];
+			cards[i] = cards[j];
+			cards[j] = tmp;
 		}
 	}
 	/// <summary>
