@@ -1271,7 +1271,6 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	void StorePlayingCardsInObject(){
 		print ("StorePlyingCardsInObject()");
 		int size = 0;
-		size = 0;
 		foreach (Suit s in Enum.GetValues(typeof(Suit))){
 			foreach(Value v in Enum.GetValues(typeof(Value))){
 				playingCard[size] = new PlayingCard (s,v);
