@@ -4,7 +4,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of the lobby and of sitting at the table, run through the host as a user would.
+/// The lobby and sitting at the table, run through the host as a user would.
 /// </summary>
 public class LobbyTests
 {

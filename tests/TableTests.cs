@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs of the table: bids, draws, tricks, time-outs and rounds, with two devices through the host.
+/// The table: bids, draws, tricks, time-outs and rounds, with two devices through the host.
 /// </summary>
 public class TableTests
 {
