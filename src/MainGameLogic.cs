@@ -968,18 +968,18 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// <summary>
 	/// Sets the draw sprite.
 	/// </summary>
-	/// <param name="setInt">Set int.</param>
+	/// <param name="playerIndex">Player ID - 1 of the player who drew it.</param>
 	/// <param name="cardInt">Card int.</param>
-	[RPC] public void SetDrawSprite(int setInt, int cardInt){
+	[RPC] public void SetDrawSprite(int playerIndex, int cardInt){
 		print ("[RPC] SetDrawSprite");
-		if (setInt < 0 || setInt >= currentDrawnCards.Length || cardInt < 0
+		if (playerIndex < 0 || playerIndex >= currentDrawnCards.Length || cardInt < 0
 			|| cardInt >= visualCards.Count || cardInt >= playingCard.Length) {
-			Debug.LogWarning ("SetDrawSprite: index out of range (setInt = " + setInt + ", cardInt = " + cardInt + ")");
+			Debug.LogWarning ("SetDrawSprite: index out of range (playerIndex = " + playerIndex + ", cardInt = " + cardInt + ")");
 			return;
 		}
 		deck [drawnDeckIncr].gameObject.SetActive (true);
 		deck [drawnDeckIncr].sprite = visualCards [cardInt];
-		currentDrawnCards [setInt] = cardInt;
+		currentDrawnCards [playerIndex] = cardInt;
 		drawnDeckIncr++;
 	}
 
@@ -1199,23 +1199,23 @@ public class MainGameLogic : Photon.MonoBehaviour {
 	/// Remotes the got cards RPC. Setting values of remote users 
 	/// Which cards i.e. suits they got after sorting.
 	/// </summary>
-	/// <param name="tableID">Table I.</param>
-	/// <param name="rS">R s.</param>
-	/// <param name="rD">R d.</param>
-	/// <param name="rC">R c.</param>
-	/// <param name="rH">R h.</param>
-	[RPC] public void remoteGotCardsRPC(int tableID,int rS,int rD,int rC,int rH){
-		print ("remoteGotCardsRPC(tableID = "+tableID + ", rD = "+ rD + ", rC = "+ rC + ", rH = "+ rH+")");
+	/// <param name="tableID">Table ID of the player.</param>
+	/// <param name="spades">Spades in his hand.</param>
+	/// <param name="diamonds">Diamonds in his hand.</param>
+	/// <param name="clubs">Clubs in his hand.</param>
+	/// <param name="hearts">Hearts in his hand.</param>
+	[RPC] public void remoteGotCardsRPC(int tableID,int spades,int diamonds,int clubs,int hearts){
+		print ("remoteGotCardsRPC(tableID = "+tableID + ", diamonds = "+ diamonds + ", clubs = "+ clubs + ", hearts = "+ hearts+")");
 		if (tableID < 1 || tableID > remoteGotSpades.Length || tableID > remoteGotDiamonds.Length
 			|| tableID > remoteGotClubs.Length || tableID > remoteGotHearts.Length) {
 			Debug.LogWarning ("remoteGotCardsRPC: table ID out of range (" + tableID + ")");
 			return;
 		}
 		for (int a = 0; a < playerCardGot.Count; a++) {
-			remoteGotSpades [tableID-1] = rS;
-			remoteGotDiamonds [tableID-1] = rD;
-			remoteGotClubs [tableID-1] = rC;
-			remoteGotHearts [tableID-1] = rH;
+			remoteGotSpades [tableID-1] = spades;
+			remoteGotDiamonds [tableID-1] = diamonds;
+			remoteGotClubs [tableID-1] = clubs;
+			remoteGotHearts [tableID-1] = hearts;
 		}
 	}
 
