@@ -1,5 +1,3 @@
-using ExitGames.Client.Photon;
-
 namespace ExitGames.Client.GUI 
 {
   public enum GizmoType

@@ -1,5 +1,4 @@
 using System;
-using ExitGames.Client.GUI;
 
 namespace ExitGames.Client.Photon
 {

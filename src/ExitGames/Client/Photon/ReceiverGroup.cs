@@ -1,5 +1,3 @@
-using ExitGames.Client.GUI;
-
 namespace ExitGames.Client.Photon
 {
 	public enum ReceiverGroup : byte
